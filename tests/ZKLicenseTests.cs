@@ -38,5 +38,16 @@ namespace Permission.Tests
             Assert.Equal(500, ZKLicense.limitUsers);
             Assert.Equal(50, ZKLicense.limitDevices);
         }
+
+        [Fact]
+        public void RefusedLicenceGivesNoKeyNoInfoAndIsInvalid()
+        {
+            string upk;
+            Assert.True(ZKLicense.Check("ABCD-1234", out upk) <= 0);
+            Assert.Equal("", upk);
+            LicenseInfo info = new LicenseInfo();
+            Assert.True(ZKLicense.GetInfo("ABCD-1234", ref info) < 0);
+            Assert.Equal(LicenseType.Invalid, ZKLicense.GetLicenseType("ABCD-1234", DateTime.Now));
+        }
     }
 }
