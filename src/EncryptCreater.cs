@@ -16,7 +16,6 @@ namespace ZKTimeNetPermission
             byte[] IV = System.Text.ASCIIEncoding.ASCII.GetBytes(IV_64);
 
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-            int i_cp = des.KeySize;
 
             MemoryStream ms = new MemoryStream();
             CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(byKey, IV), CryptoStreamMode.Write);
